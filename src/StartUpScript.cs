@@ -82,7 +82,7 @@ public class StartUpScript : MonoBehaviour
     /// <summary>
     /// Both arrays must be at least as large as ori; copies every cell, border included.
     /// </summary>
-    void CopySize(int[,] ori, int[,] copy)
+    void CopyMap(int[,] ori, int[,] copy)
     {
         for (int i = 0; i < ori.GetLength(0); i++)
         {
@@ -112,7 +112,7 @@ public class StartUpScript : MonoBehaviour
     {
         int[,] Next = new int[numberX + 2, numberY + 2];
 
-        CopySize(map, Next);
+        CopyMap(map, Next);
 
         for (int i = 1; i < numberX + 1; i++)
         {
@@ -140,7 +140,7 @@ public class StartUpScript : MonoBehaviour
                 }
             }
         }
-        CopySize(Next, map);
+        CopyMap(Next, map);
     }
 
     void Print(int[,] map)
