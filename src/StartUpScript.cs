@@ -64,7 +64,7 @@ public class StartUpScript : MonoBehaviour
         {
             for (int j = 1; j < numberY + 1; j++)
             {
-                GameObject tempCube = Instantiate(cube, new Vector3(i - 20, j - 10, 0), Quaternion.identity) as GameObject;
+                GameObject tempCube = Instantiate(cube, new Vector3(i - 20, j - 10, 0), Quaternion.identity);
                 tempCube.GetComponent<CubeScript>().posX = i;
                 tempCube.GetComponent<CubeScript>().posY = j;
                 tempCube.GetComponent<CubeScript>().sizeX = sizeX;
